@@ -1,0 +1,154 @@
+using System;
+using Utils;
+
+namespace ValueObject
+{
+    [Serializable]
+    public class User
+    {
+        public String Id { get; set; }
+
+        public String Name { get; set; }
+
+        public String RealName { get; set; }
+
+        public String Password { get; set; }
+
+        public String Token { get; set; }
+
+        public bool RemrmberPwd { get; set; }
+
+        public bool LoginStatus { get; set; }
+
+        public String message;
+
+        /// <summary>
+        /// Fields keep their current values when a tag is missing, and a missing file acts as an
+        /// empty &lt;User/&gt;.
+        /// </summary>
+        public void load()
+        {
+
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            try
+            {
+
+
+                if (!System.IO.File.Exists(Config.user))
+                {
+                    // With no saved file this parses an empty root, so every lookup below returns
+                    // null.
+                    document.LoadXml("<?xml version=\"1.0\" encoding=\"UTF-8\"?><User/>");
+                    //根据当前xml 生成一个XmlDocument对象
+
+                }
+                else
+                {
+                    document.Load(Config.user);
+
+
+                }
+
+                //表示选择一个节点第一之和节点表达式相同的节点
+                System.Xml.XmlNode node = document.SelectSingleNode("/User");
+
+
+
+                System.Xml.XmlNode nameNode = document.SelectSingleNode("//Name");
+                if (nameNode != null)
+                {
+                    Name = nameNode.InnerText;
+
+                }
+
+
+
+                System.Xml.XmlNode pwdNode = document.SelectSingleNode("//Password");
+                if (pwdNode != null)
+                {
+                    Password = pwdNode.InnerText;
+                }
+
+                System.Xml.XmlNode tokenNode = document.SelectSingleNode("//Token");
+                if (tokenNode != null)
+                {
+                    Token = tokenNode.InnerText;
+
+                }
+
+                System.Xml.XmlNode remrmberPwdNode = document.SelectSingleNode("//RemrmberPwd");
+                if (remrmberPwdNode != null)
+                {
+                    // Convert.ToBoolean throws on text other than true/false; the catch then
+                    // leaves any later fields unread.
+                    RemrmberPwd = Convert.ToBoolean(remrmberPwdNode.InnerText);
+
+                }
+
+
+            }
+            catch (Exception e)
+            {
+                // Any read or parse error is only logged, and the object stays partly loaded.
+                AppConfig.errorLog.WriteLineLog("User Load", e.Message);
+
+            }
+
+        }
+
+        /// <summary>
+        /// Always rewrites the whole file from scratch, so elements that are not written here are
+        /// dropped.
+        /// </summary>
+        public void save()
+        {
+            try
+            {
+                System.Xml.XmlDocument xDoc = new System.Xml.XmlDocument();
+
+                xDoc.LoadXml("<?xml version=\"1.0\" encoding=\"UTF-8\"?><User/>");
+
+                //查找需要追加子节点的父节点
+                System.Xml.XmlNode xElem1 = xDoc.SelectSingleNode("/User");
+
+
+                System.Xml.XmlElement xElemRemrmberPw = xDoc.CreateElement("RemrmberPwd");
+                xElemRemrmberPw.InnerText = this.RemrmberPwd.ToString();
+                xElem1.AppendChild(xElemRemrmberPw);
+
+                System.Xml.XmlElement xElemName = xDoc.CreateElement("Name");
+
+                System.Xml.XmlElement xElemPassword = xDoc.CreateElement("Password");
+                // Name and password are stored only when RemrmberPwd is set; otherwise empty
+                // elements are written so the next load clears them.
+                if (this.RemrmberPwd)
+                {
+                    xElemName.InnerText = this.Name;
+                    xElemPassword.InnerText = this.Password;
+                }
+                else
+                {
+                    xElemName.InnerText = "";
+                    xElemPassword.InnerText = "";
+                }
+
+                xElem1.AppendChild(xElemPassword);
+                xElem1.AppendChild(xElemName);
+
+
+                System.Xml.XmlElement xElemToken = xDoc.CreateElement("Token");
+                // The token is saved whatever RemrmberPwd says.
+                xElemToken.InnerText = Token;
+
+                xElem1.AppendChild(xElemToken);
+
+                xDoc.Save(Config.user);
+            }
+            catch (Exception e)
+            {
+                AppConfig.errorLog.WriteLineLog("User save",e.Message);
+            }
+
+        }
+    }
+}
