@@ -1,0 +1,4 @@
+namespace AlnoMex
+{
+    public delegate void ShowCourseDelegate();
+}
