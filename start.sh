@@ -12,7 +12,7 @@ if ! (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
   trap "kill $!" EXIT
   sleep 1
 fi
-export PATH="$root/stubs/bin:$PATH" MONO_IOMAP=all http_proxy="http://127.0.0.1:$port"
+export PATH="$root/stubs/commands:$PATH" MONO_IOMAP=all http_proxy="http://127.0.0.1:$port"
 run=()
 [ -n "$DISPLAY" ] || run=(xvfb-run -a -s "-screen 0 1280x800x24")
 "${run[@]}" mono "$exe" "$@"

@@ -35,7 +35,7 @@ namespace AlnoMex.Tests
                 Path.Combine(Repo, "stubs/portal/portal.py"), port, PortalDir)) { UseShellExecute = false });
             for (int i = 0; i < 50 && !Listening(port); i++) Thread.Sleep(100);
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(Repo, "stubs/bin") + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(Repo, "stubs/commands") + ":" + Environment.GetEnvironmentVariable("PATH"));
             Console.SetOut(TextWriter.Synchronized(output));
             var ready = new ManualResetEvent(false);
             var ui = new Thread(() =>
@@ -86,7 +86,12 @@ namespace AlnoMex.Tests
         /// <summary>A new Main, shown (so loaded) on the UI thread.</summary>
         public Main NewMain(params string[] args)
         {
-            return Ui(() => { var main = new Main(args); main.Show(); return main; });
+            IAsyncResult shown = marshal.BeginInvoke(new Func<Main>(() => { var main = new Main(args); main.Show(); return main; }));
+            if (!shown.AsyncWaitHandle.WaitOne(60000))
+            {
+                throw new Xunit.Sdk.XunitException("start stopped at a message: " + AnswerMessageBox(DialogResult.OK, 1));
+            }
+            return (Main)marshal.EndInvoke(shown);
         }
 
         public static T Field<T>(object target, string name)
