@@ -32,7 +32,11 @@ namespace AlnoMex.Tests
             File.Copy(Path.Combine(Repo, "stubs/portal/UpdateList.xml"), Path.Combine(PortalDir, "UpdateList.xml"));
             int port = FreePort();
             portal = Process.Start(new ProcessStartInfo("python3", string.Format("\"{0}\" {1} \"{2}/accounts.txt\" \"{2}/UpdateList.xml\" \"{2}/tokens.json\"",
-                Path.Combine(Repo, "stubs/portal/portal.py"), port, PortalDir)) { UseShellExecute = false });
+                Path.Combine(Repo, "stubs/portal/portal.py"), port, PortalDir)) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            portal.OutputDataReceived += (s, e) => Console.WriteLine(e.Data);
+            portal.ErrorDataReceived += (s, e) => Console.WriteLine(e.Data);
+            portal.BeginOutputReadLine();
+            portal.BeginErrorReadLine();
             for (int i = 0; i < 50 && !Listening(port); i++) Thread.Sleep(100);
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
             Environment.SetEnvironmentVariable("PATH", Path.Combine(Repo, "stubs/commands") + ":" + Environment.GetEnvironmentVariable("PATH"));
@@ -104,6 +108,31 @@ namespace AlnoMex.Tests
         {
             var flash = Field<AxShockwaveFlash>(main, movie);
             return flash.RaiseFlashCall(Controls.FileControl.BuildXml(method, args));
+        }
+
+        /// <summary>Raises a movie's call without waiting for it, for calls that open a modal form.</summary>
+        public void FlashAsync(Main main, string movie, string method, params string[] args)
+        {
+            var flash = Field<AxShockwaveFlash>(main, movie);
+            flash.BeginInvoke(new Func<string, string>(flash.RaiseFlashCall), Controls.FileControl.BuildXml(method, args));
+        }
+
+        public T OpenForm<T>() where T : Form
+        {
+            T form = null;
+            WaitUntil(() => (form = Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible))) != null);
+            return form;
+        }
+
+        /// <summary>Sets a control's text on its form, found by name.</summary>
+        public void Type(Form form, string control, string text)
+        {
+            Ui(() => form.Controls.Find(control, true)[0].Text = text);
+        }
+
+        public void Click(Form form, string button)
+        {
+            form.BeginInvoke(new Action(() => ((Button)form.Controls.Find(button, true)[0]).PerformClick()));
         }
 
         /// <summary>Where the output now ends; What/WaitFor look at what comes after it.</summary>

@@ -28,7 +28,7 @@ namespace AlnoMex.Tests
             var config = new XmlDocument();
             config.Load(Config.configXml);
             Assert.Equal(FileControl.GetRecordingDir(), config.SelectSingleNode("/config/appUrl").InnerText);
-            Assert.True(AppFixture.Listening(new Vs2Helper().Vs2Port));
+            AppFixture.WaitUntil(() => AppFixture.Listening(new Vs2Helper().Vs2Port));
             Assert.True(File.Exists(Config.WorkRoot + "Tools/App/File.ico"));
             string sol = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/Macromedia/Flash Player/macromedia.com/support/flashplayer/sys/#local/settings.sol";
             Assert.True(File.Exists(sol));

@@ -6,9 +6,20 @@ namespace Utils
 {
     public static class Function
     {
+        /// <summary>
+        /// Opens url in the default browser; under Mono on Linux through xdg-open, which Mono's
+        /// own shell execution does not reach.
+        /// </summary>
         public static void OpenBrowser(string url)
         {
-            Process.Start(url);
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + url + "\"");
+            }
+            else
+            {
+                Process.Start(url);
+            }
         }
 
         public static string GenerateId()
