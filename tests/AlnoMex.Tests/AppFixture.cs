@@ -87,9 +87,10 @@ namespace AlnoMex.Tests
 
         public void Ui(Action a) { marshal.Invoke(a); }
 
-        /// <summary>A new Main, shown (so loaded) on the UI thread.</summary>
+        /// <summary>A new Main, shown (so loaded) on the UI thread, once the forms of earlier tests are closed.</summary>
         public Main NewMain(params string[] args)
         {
+            Ui(() => { foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Close(); });
             IAsyncResult shown = marshal.BeginInvoke(new Func<Main>(() => { var main = new Main(args); main.Show(); return main; }));
             if (!shown.AsyncWaitHandle.WaitOne(60000))
             {

@@ -51,6 +51,7 @@ namespace AlnoMex.UI
             this.Name = "CoursewaveManage";
             this.Text = "课件管理";
             this.Activated += new System.EventHandler(this.CoursewaveManage_Activated);
+            this.VisibleChanged += new System.EventHandler(this.CoursewaveManage_Activated);
             this.ResumeLayout(false);
 
         }

@@ -13,10 +13,11 @@ namespace AlnoMex.UI
         }
 
         /// <summary>
-        /// Lists the .imk packages in the save folder each time the form comes forward.
+        /// Lists the .imk packages in the save folder each time the form is shown or comes forward.
         /// </summary>
         private void CoursewaveManage_Activated(object sender, EventArgs e)
         {
+            if (!Visible) return;
             lstCourses.Items.Clear();
             if (Directory.Exists(Config.castSavePath))
             {
