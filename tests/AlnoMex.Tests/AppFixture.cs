@@ -87,6 +87,9 @@ namespace AlnoMex.Tests
 
         public void Ui(Action a) { marshal.Invoke(a); }
 
+        /// <summary>Runs on the UI thread without waiting, for actions that end in a modal message.</summary>
+        public void Post(Action a) { marshal.BeginInvoke(a); }
+
         /// <summary>A new Main, shown (so loaded) on the UI thread, once the forms of earlier tests are closed.</summary>
         public Main NewMain(params string[] args)
         {
