@@ -11,6 +11,10 @@ namespace AlnoMex
         [STAThread]
         static void Main(string[] args)
         {
+            // Mono's HttpWebRequest resumes its socket reads and writes on the caller's
+            // SynchronizationContext; on the UI thread, which waits for the response, they would
+            // never run. Without one they run on the thread pool.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Application.Run(new global::AlnoMex.Main(args));
         }
     }

@@ -21,6 +21,7 @@ namespace AlnoMex.Tests
         public static readonly string Repo = FindRepo();
         public readonly string PortalDir = Path.Combine(Path.GetTempPath(), "alnomex-portal-" + Guid.NewGuid().ToString("N"));
         private readonly StringWriter output = new StringWriter();
+        private readonly TextWriter synchronizedOutput;
         private readonly TextWriter original = Console.Out;
         private readonly Process portal;
         private Control marshal;
@@ -40,10 +41,12 @@ namespace AlnoMex.Tests
             for (int i = 0; i < 50 && !Listening(port); i++) Thread.Sleep(100);
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
             Environment.SetEnvironmentVariable("PATH", Path.Combine(Repo, "stubs/commands") + ":" + Environment.GetEnvironmentVariable("PATH"));
-            Console.SetOut(TextWriter.Synchronized(output));
+            synchronizedOutput = TextWriter.Synchronized(output);
+            Console.SetOut(synchronizedOutput);
             var ready = new ManualResetEvent(false);
             var ui = new Thread(() =>
             {
+                WindowsFormsSynchronizationContext.AutoInstall = false; // as Program does
                 marshal = new Control();
                 marshal.CreateControl();
                 ready.Set();
@@ -140,9 +143,12 @@ namespace AlnoMex.Tests
         }
 
         /// <summary>Where the output now ends; What/WaitFor look at what comes after it.</summary>
-        public int Mark() { return output.ToString().Length; }
+        public int Mark() { return Output().Length; }
 
-        public string Since(int mark) { return output.ToString().Substring(mark); }
+        public string Since(int mark) { return Output().Substring(mark); }
+
+        // The synchronized writer's methods lock the writer itself.
+        private string Output() { lock (synchronizedOutput) return output.ToString(); }
 
         public string WaitFor(int mark, string text, int seconds = 20)
         {
@@ -152,7 +158,9 @@ namespace AlnoMex.Tests
                 if (since.Contains(text)) return since;
                 Thread.Sleep(100);
             }
-            throw new Xunit.Sdk.XunitException("not printed: " + text + "\n" + Since(mark));
+            string boxes = string.Join(" | ", Ui(() => Application.OpenForms.Cast<Form>().Where(f => f.Visible).Select(f => f.GetType().Name + ":" +
+                f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f)).ToArray()));
+            throw new Xunit.Sdk.XunitException("not printed: " + text + "\nopen: " + boxes + "\n" + Since(mark));
         }
 
         public static void WaitUntil(Func<bool> condition, int seconds = 20)

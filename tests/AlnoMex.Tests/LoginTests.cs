@@ -22,6 +22,9 @@ namespace AlnoMex.Tests
         [Fact]
         public void LoginFormSignsInRemembersAndLogsOut()
         {
+            // No saved token: the start's auto-login would otherwise write Main.user while the
+            // form uses it.
+            File.Delete(Config.WorkRoot + "user.xml");
             Main main = app.NewMain();
             int mark = app.Mark();
             app.FlashAsync(main, "flTop", "LoginClicked");
@@ -82,19 +85,22 @@ namespace AlnoMex.Tests
             Label status = AppFixture.Field<Label>(main, "lblStatus");
             AppFixture.WaitUntil(() => app.Ui(() => status.Text) != "正在检测...");
             string list = Path.Combine(app.PortalDir, "UpdateList.xml");
+            string served = File.ReadAllText(list);
             File.WriteAllText(list, "<updateFiles><file name=\"AlnoMex.exe\" lastver=\"1.0.0.0\" /></updateFiles>");
-            main.CheckNewVersion();
+            app.Ui(main.CheckNewVersion);
             Assert.Equal("版本已是最新", app.Ui(() => status.Text));
             File.WriteAllText(list, "<updateFiles><file name=\"AlnoMex.exe\" lastver=\"1.0.10.0\" /></updateFiles>");
-            main.CheckNewVersion();
+            app.Ui(main.CheckNewVersion);
             Assert.Equal("发现新版本", app.Ui(() => status.Text));
             Assert.True(app.Ui(() => AppFixture.Field<LinkLabel>(main, "btnDownload").Visible));
             File.WriteAllText(list, "<updateFiles><file name=\"AlnoMex.exe\" lastver=\"1.0.0.0\" /><file name=\"Plugin.dll\" lastver=\"1.0\" /></updateFiles>");
-            main.CheckNewVersion();
+            app.Ui(main.CheckNewVersion);
             Assert.Equal("发现新版本", app.Ui(() => status.Text));
             File.Delete(list);
-            main.CheckNewVersion();
+            app.Ui(main.CheckNewVersion);
             Assert.Equal("获取新版本异常", app.Ui(() => status.Text));
+            // Served again for the starts of the tests that follow.
+            File.WriteAllText(list, served);
         }
 
         [Fact]
