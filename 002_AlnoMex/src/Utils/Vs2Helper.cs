@@ -27,6 +27,10 @@ namespace AlnoMex.Utils
             {
                 // already ended
             }
+            catch (System.InvalidOperationException)
+            {
+                // ended between the look-up and Kill
+            }
             File.Delete(PidFile);
         }
 
