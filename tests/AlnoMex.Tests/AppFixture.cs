@@ -158,9 +158,7 @@ namespace AlnoMex.Tests
                 if (since.Contains(text)) return since;
                 Thread.Sleep(100);
             }
-            string boxes = string.Join(" | ", Ui(() => Application.OpenForms.Cast<Form>().Where(f => f.Visible).Select(f => f.GetType().Name + ":" +
-                f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f)).ToArray()));
-            throw new Xunit.Sdk.XunitException("not printed: " + text + "\nopen: " + boxes + "\n" + Since(mark));
+            throw new Xunit.Sdk.XunitException("not printed: " + text + "\n" + Since(mark));
         }
 
         public static void WaitUntil(Func<bool> condition, int seconds = 20)
