@@ -63,6 +63,7 @@ namespace Controls
                         string machineCode = MCodeManager.GetCode();
                         if (node.InnerText != machineCode)
                         {
+                            node.InnerText = machineCode;
                             action = "alnomex client install " + version;
                             if (postInstall(node.InnerText, action))
                             {

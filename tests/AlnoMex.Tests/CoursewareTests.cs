@@ -43,6 +43,19 @@ namespace AlnoMex.Tests
             main.loaddocsArr[0] = "doc1";
             app.Flash(main, "flashMain", "swfLoadComplete");
             app.WaitFor(mark, Slots("doc1", "", "", ""));
+
+            // A second course's maker gets its slots only after its own swfLoadComplete.
+            mark = app.Mark();
+            app.FlashAsync(main, "flTop", "btnCreaterOnClick");
+            Assert.Equal("创建新课件,将丢失当前内容？", app.AnswerMessageBox(DialogResult.Yes));
+            form = app.OpenForm<CreaterForm>();
+            app.Type(form, "txtName", "Lesson4");
+            app.Click(form, "btnOK");
+            app.WaitFor(mark, "LoadMovie " + Config.mRecordingSwf);
+            System.Threading.Thread.Sleep(2000);
+            Assert.DoesNotContain("fileChangedByJs", app.Since(mark));
+            app.Flash(main, "flashMain", "swfLoadComplete");
+            app.WaitFor(mark, Slots("", "", "", ""));
         }
 
         [Fact]

@@ -116,6 +116,20 @@ namespace AlnoMex.Tests
             new SoftInstall().checkMachineCode("1.0.0.1");
             string since = app.WaitFor(mark, "sv=alnomex client update from 1.0.0.0 to 1.0.0.1");
             Assert.Equal(2, CountOf(since, "install report"));
+
+            // A moved install, dated more than 7 days back, is reported once with this machine's code.
+            var dll = new System.Xml.XmlDocument();
+            dll.Load(Config.configdll);
+            dll.SelectSingleNode("/config/MachineCode").InnerText = "moved";
+            dll.SelectSingleNode("/config/Data").InnerText = System.DateTime.Now.AddDays(-8).Ticks.ToString();
+            dll.Save(Config.configdll);
+            mark = app.Mark();
+            new SoftInstall().checkMachineCode("1.0.0.1");
+            new SoftInstall().checkMachineCode("1.0.0.1");
+            new SoftInstall().checkMachineCode("1.0.0.2");
+            since = app.WaitFor(mark, "sv=alnomex client update from 1.0.0.1 to 1.0.0.2");
+            Assert.Equal(1, CountOf(since, "pc=" + MCodeManager.GetCode() + " os=" + System.Environment.OSVersion.VersionString + " sv=alnomex client install 1.0.0.1"));
+            Assert.Equal(2, CountOf(since, "install report"));
         }
 
         private static int CountOf(string text, string part)

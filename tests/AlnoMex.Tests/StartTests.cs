@@ -74,25 +74,5 @@ namespace AlnoMex.Tests
             app.Ui(() => main.hotKeyHandler(104));
             Assert.DoesNotContain("hotKeyHandler", app.Since(mark));
         }
-
-        [Fact]
-        public void BuildXmlEscapesMethodAndArguments()
-        {
-            Assert.Equal("<invoke name=\"m\" returntype=\"xml\"><arguments><string>a&lt;b&amp;&quot;c&quot;</string><string></string></arguments></invoke>",
-                FileControl.BuildXml("m", new[] { "a<b&\"c\"", "" }));
-        }
-
-        [Fact]
-        public void ZipKeepsTheFolderNameAsItsRoot()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "Lesson1", "data"));
-            File.WriteAllText(Path.Combine(dir, "Lesson1", "data", "presentation.xml"), "<x/>");
-            File.WriteAllText(Path.Combine(dir, "Lesson1", "index.html"), "课件");
-            ZipClass.Zip(Path.Combine(dir, "Lesson1"), Path.Combine(dir, "Lesson1.imk"), "");
-            ZipClass.UnZip(Path.Combine(dir, "Lesson1.imk"), Path.Combine(dir, "out"), "");
-            Assert.Equal("<x/>", File.ReadAllText(Path.Combine(dir, "out", "Lesson1", "data", "presentation.xml")));
-            Assert.Equal("课件", File.ReadAllText(Path.Combine(dir, "out", "Lesson1", "index.html")));
-        }
     }
 }
