@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using AlnoMex.UI;
 using Controls;
 using Controls.Implement;
@@ -118,17 +120,17 @@ namespace AlnoMex.Tests
             Assert.Equal(2, CountOf(since, "install report"));
 
             // A moved install, dated more than 7 days back, is reported once with this machine's code.
-            var dll = new System.Xml.XmlDocument();
+            var dll = new XmlDocument();
             dll.Load(Config.configdll);
             dll.SelectSingleNode("/config/MachineCode").InnerText = "moved";
-            dll.SelectSingleNode("/config/Data").InnerText = System.DateTime.Now.AddDays(-8).Ticks.ToString();
+            dll.SelectSingleNode("/config/Data").InnerText = DateTime.Now.AddDays(-8).Ticks.ToString();
             dll.Save(Config.configdll);
             mark = app.Mark();
             new SoftInstall().checkMachineCode("1.0.0.1");
             new SoftInstall().checkMachineCode("1.0.0.1");
             new SoftInstall().checkMachineCode("1.0.0.2");
             since = app.WaitFor(mark, "sv=alnomex client update from 1.0.0.1 to 1.0.0.2");
-            Assert.Equal(1, CountOf(since, "pc=" + MCodeManager.GetCode() + " os=" + System.Environment.OSVersion.VersionString + " sv=alnomex client install 1.0.0.1"));
+            Assert.Equal(1, CountOf(since, "pc=" + MCodeManager.GetCode() + " os=" + Environment.OSVersion.VersionString + " sv=alnomex client install 1.0.0.1"));
             Assert.Equal(2, CountOf(since, "install report"));
         }
 
