@@ -48,7 +48,16 @@ namespace ValueObject
                 }
                 else
                 {
-                    document.Load(Utils.Config.configXml);
+                    try
+                    {
+                        document.Load(Utils.Config.configXml);
+                    }
+                    catch (Exception e)
+                    {
+                        // A broken file gets the defaults, as a missing one does.
+                        Utils.AppConfig.errorLog.WriteLineLog("ConfigXmlVo Load", e.Message);
+                        document.LoadXml("<?xml version=\"1.0\" encoding=\"UTF-8\"?><config/>");
+                    }
 
 
                 }

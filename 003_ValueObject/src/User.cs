@@ -1,4 +1,6 @@
 using System;
+using System.Security.Cryptography;
+using System.Text;
 using Utils;
 
 namespace ValueObject
@@ -66,7 +68,7 @@ namespace ValueObject
                 System.Xml.XmlNode pwdNode = document.SelectSingleNode("//Password");
                 if (pwdNode != null)
                 {
-                    Password = pwdNode.InnerText;
+                    Password = Unprotect(pwdNode.InnerText);
                 }
 
                 System.Xml.XmlNode tokenNode = document.SelectSingleNode("//Token");
@@ -119,12 +121,13 @@ namespace ValueObject
                 System.Xml.XmlElement xElemName = xDoc.CreateElement("Name");
 
                 System.Xml.XmlElement xElemPassword = xDoc.CreateElement("Password");
-                // Name and password are stored only when RemrmberPwd is set; otherwise empty
-                // elements are written so the next load clears them.
+                // Name and password are stored only when RemrmberPwd is set, the password encrypted
+                // for this user of this machine; otherwise empty elements are written so the next
+                // load clears them.
                 if (this.RemrmberPwd)
                 {
                     xElemName.InnerText = this.Name;
-                    xElemPassword.InnerText = this.Password;
+                    xElemPassword.InnerText = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(this.Password), null, DataProtectionScope.CurrentUser));
                 }
                 else
                 {
@@ -149,6 +152,26 @@ namespace ValueObject
                 AppConfig.errorLog.WriteLineLog("User save",e.Message);
             }
 
+        }
+
+        /// <summary>
+        /// The password that save encrypted. Text in another form, as in a file saved before
+        /// passwords were encrypted, is the password itself.
+        /// </summary>
+        private static string Unprotect(string text)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(text), null, DataProtectionScope.CurrentUser));
+            }
+            catch (FormatException)
+            {
+                return text;
+            }
+            catch (CryptographicException)
+            {
+                return text;
+            }
         }
     }
 }

@@ -48,6 +48,8 @@ namespace AlnoMex.Tests
             var saved = new User();
             saved.load();
             Assert.Equal(Main.user.Token, saved.Token);
+            Assert.Equal("demo123", saved.Password);
+            Assert.DoesNotContain("demo123", File.ReadAllText(Config.user));
 
             // The next start logs in with the saved token, without the form.
             mark = app.Mark();
