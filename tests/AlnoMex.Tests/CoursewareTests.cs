@@ -75,10 +75,16 @@ namespace AlnoMex.Tests
             app.Flash(main, "flashMain", "ReadySaveCast");
             Assert.Equal("确定要保存吗？", app.AnswerMessageBox(DialogResult.No));
             app.WaitFor(mark, FileControl.BuildXml("SaveCourse", new[] { "false" }));
+            // Saved from the maker. Main_Load turns the cross-thread check off; on, it fails a Save
+            // that hides the maker and shows the panel from its worker thread.
+            app.Ui(() => main.LoadMakerSwf());
+            Control.CheckForIllegalCrossThreadCalls = true;
             app.Flash(main, "flashMain", "saveCast", xml);
             CoursewaveManage manager = app.OpenForm<CoursewaveManage>();
+            Control.CheckForIllegalCrossThreadCalls = false;
             Assert.Equal(new object[] { "Lesson1.imk" }, app.Ui(() => AppFixture.Field<ListBox>(manager, "lstCourses").Items.Cast<object>().ToArray()));
             Assert.True(app.Ui(() => AppFixture.Field<Panel>(main, "perPanel").Visible));
+            Assert.False(app.Ui(() => AppFixture.Field<Control>(main, "flashMain").Visible));
             Assert.False(File.Exists(video));
 
             ZipClass.UnZip(Path.Combine(dir, "Lesson1.imk"), Path.Combine(dir, "out"), "");
