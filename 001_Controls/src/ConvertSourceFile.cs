@@ -85,7 +85,14 @@ namespace Controls
                 foreach (Process p in allProc)
                 {
                     Console.WriteLine("新的 Process ID:" + p.Id);
-                    p.Kill();
+                    try
+                    {
+                        p.Kill();
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // It has exited already.
+                    }
                     p.Close();
                 }
             }
@@ -237,9 +244,11 @@ namespace Controls
                 if (!process.HasExited)
                 {
                     process.Kill();
+                    process.Close();
                     this.errorLog.WriteLog("File2Swf==>>失败==>>转换超时");
                     return false;
                 }
+                process.Close();
                 if (file.AccordingToPage ? Directory.Exists(file.SavePath) : File.Exists(file.OutPut))
                 {
                     if (!string.IsNullOrEmpty(file.Content))
@@ -270,7 +279,7 @@ namespace Controls
             }
             if (Utils.Function.InString(file.Extension, Config.VideoNotCovert))
             {
-                File.Copy(file.FullName, file.OutPut);
+                File.Copy(file.FullName, file.OutPut, true);
                 return true;
             }
             string arguments = "-vf scale=" + Config.VideoScale + " -ffourcc FLV1 -of lavf -lavfopts i_certify_that_my_video_stream_does_not_use_b_frames -ovc lavc -lavcopts vcodec=flv:vbitrate=" + Config.VideoVbitrate + ":vhq -srate 22050 -oac lavc -lavcopts acodec=mp3:abitrate=56 -ofps " + Config.VideoFps + " \"" + file.FullName + "\" -o \"" + file.OutPut + "\"";
@@ -285,9 +294,11 @@ namespace Controls
             if (!process.HasExited)
             {
                 process.Kill();
+                process.Close();
                 this.errorLog.WriteLog("FileToFlv==>>失败==>>转换超时");
                 return false;
             }
+            process.Close();
             if (File.Exists(file.OutPut))
             {
                 return true;

@@ -1,5 +1,6 @@
 using ValueObject;
 using System.Xml;
+using System.Web;
 using System.Web.Security;
 using Utils;
 
@@ -40,7 +41,7 @@ namespace Controls.Implement
         public User Login(User user)
         {
             HttpService http = new HttpService();
-            user.message = http.PostData("name=" + user.Name + "&pass=" +
+            user.message = http.PostData("name=" + HttpUtility.UrlEncode(user.Name) + "&pass=" +
                 FormsAuthentication.HashPasswordForStoringInConfigFile(user.Password, "MD5"),
                 WebServiceProxy.LoginUrl, "", "");
 
