@@ -4,8 +4,8 @@
 # through http_proxy, and netsh, regsvr32 and the browser on PATH. Under Xvfb when there is no
 # display. Builds the program first if it has not been built.
 root=$(cd "$(dirname "$0")" && pwd)
-exe=$root/002_AlnoMex/bin/Debug/AlnoMex.exe
-[ -f "$exe" ] || dotnet build "$root/002_AlnoMex/AlnoMex.csproj" -nologo -v q || exit 1
+exe=$root/AlnoMex/bin/Debug/AlnoMex.exe
+[ -f "$exe" ] || dotnet build "$root/AlnoMex/AlnoMex.csproj" -nologo -v q || exit 1
 port=${PORTAL_PORT:-18080}
 if ! (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null; then
   python3 "$root/stubs/portal/portal.py" "$port" &
