@@ -105,7 +105,7 @@ namespace AlnoMex
                     return;
                 }
                 //设置弹出窗口超时
-                screentimer.Elapsed += screentimerTheout;
+                screentimer.Elapsed += screentimerTimeout;
                 //设置swf加载监听
                 SwfLoadTimer.Elapsed += SwfLoadTimerOut;
                 //注册快捷键
@@ -159,12 +159,12 @@ namespace AlnoMex
             t2.IsBackground = false;
             t2.Start();
             // Runs even when startup failed in the try above.
-            setSecurty();
+            setSecurity();
         }
         /// <summary>
         /// 创建setting.sol文件
         /// </summary>
-        public void setSecurty()
+        public void setSecurity()
         {
             try
             {
@@ -182,7 +182,7 @@ namespace AlnoMex
             }
             catch (Exception ex)
             {
-                AppConfig.errorLog.WriteLineLog("setSecurty", ex.Message);
+                AppConfig.errorLog.WriteLineLog("setSecurity", ex.Message);
             }
         }
 
@@ -316,7 +316,7 @@ namespace AlnoMex
         {
             AddFlashCall(flashMain, e);
         }
-        private void flashSetting_FlashCall(object sender, AxShockwaveFlashObjects._IShockwaveFlashEvents_FlashCallEvent e)
+        private void flTop_FlashCall(object sender, AxShockwaveFlashObjects._IShockwaveFlashEvents_FlashCallEvent e)
         {
             // Calls from the top bar use the same dispatcher, but replies go back to flTop rather
             // than flashMain.
@@ -425,7 +425,7 @@ namespace AlnoMex
                 // example, "c=A,B&m=&s=true" gives cameras {"A","B"}, microphones null and
                 // ISUScreenCapture true.
                 string[] datas = pParam[0].Split('&');
-                carmerNames = (datas[0].Split('=')[1] == "") ? null : datas[0].Split('=')[1].Split(',');
+                cameraNames = (datas[0].Split('=')[1] == "") ? null : datas[0].Split('=')[1].Split(',');
                 micNames = (datas[1].Split('=')[1] == "") ? null : datas[1].Split('=')[1].Split(',');
                 ISUScreenCapture = Convert.ToBoolean(datas[2].Split('=')[1]);
             }
@@ -613,7 +613,7 @@ namespace AlnoMex
             // Centred at the top; for example, a 1920-pixel screen and a 300-pixel form give X =
             // 810.
             endScreenForm.Location = new Point((screenWidth - endScreenForm.Width) / 2, 0);
-            // After 3 seconds screentimerTheout moves the form to Y = -45.
+            // After 3 seconds screentimerTimeout moves the form to Y = -45.
             screentimer.Start();
             // Paired with the "Height -= 1" in StopScreenRecord.
             this.Height += 1;
@@ -650,12 +650,12 @@ namespace AlnoMex
             flashMain.LoadMovie(0, Config.mNullSwf);
             FileControl.ClearTemp();
             mSwfLoadComplete = false;
-            flashMain.LoadMovie(0, Config.mPalySwf);
+            flashMain.LoadMovie(0, Config.mPlaySwf);
             mStatus = 2;
             flashMain.Width = this.Width;
             flashMain.Height = this.Height;
         }
-        public string[] carmerNames, micNames;
+        public string[] cameraNames, micNames;
         public bool ISUScreenCapture;
         /// <summary>
         /// Flash reports its recording state here; it must be numeric and fit Int16.
@@ -864,7 +864,7 @@ namespace AlnoMex
         #region <<修改窗口大小>>
 
         //设置系统提示框消失时间
-        public void screentimerTheout(object source, ElapsedEventArgs e)
+        public void screentimerTimeout(object source, ElapsedEventArgs e)
         {
             endScreenForm.Location = new Point(endScreenForm.Location.X, -45);
             screentimer.Stop();
@@ -1106,7 +1106,7 @@ namespace AlnoMex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void timer1_Tick(object sender, EventArgs e)
+        private void trayIconTimer_Tick(object sender, EventArgs e)
         {
             // The tray icon alternates every tick (1 s) while mRecordingState is 0, and otherwise
             // shows the OM icon.
@@ -1154,7 +1154,7 @@ namespace AlnoMex
         /// <summary>
         /// 打开文档
         /// </summary>
-        public void OpenDosc()
+        public void OpenDocs()
         {
             // With no name set, the creation dialog opens instead of the maker swf.
             if (configvo.cwName == "")

@@ -22,9 +22,9 @@ namespace Controls
         private OfficeControl officeCtrl = new OfficeControl();
 
         //获取当前四个office进程PID
-        private List<int> exitsIdArr;
+        private List<int> existingIds;
 
-        private void getexitsIdArr()
+        private void getExistingIds()
         {
             List<Process> allProc = new List<Process>();
             allProc.AddRange(Process.GetProcessesByName("POWERPNT"));
@@ -32,10 +32,10 @@ namespace Controls
             allProc.AddRange(Process.GetProcessesByName("VISIO"));
             allProc.AddRange(Process.GetProcessesByName("EXCEL"));
 
-            exitsIdArr = new List<int>();
+            existingIds = new List<int>();
             foreach (Process p in allProc)
             { 
-                exitsIdArr.Add(p.Id);
+                existingIds.Add(p.Id);
                 Console.WriteLine("已存在Process ID:" + p.Id);
             }
         }
@@ -46,8 +46,8 @@ namespace Controls
             {
                 try
                 {
-                    getexitsIdArr();//在转换文件前先获取office进程PID
-                    this.ConverFile(file);
+                    getExistingIds();//在转换文件前先获取office进程PID
+                    this.ConvertFile(file);
                     return true;
                 }
                 catch (Exception exception)
@@ -76,7 +76,7 @@ namespace Controls
                 //去除已经存在的Process
                 for (int i = allProc.Count-1; i >=0; i--)
                 {
-                    if (exitsIdArr.Contains(allProc[i].Id))
+                    if (existingIds.Contains(allProc[i].Id))
                     {
                         allProc.Remove(allProc[i]);
                     }
@@ -102,7 +102,7 @@ namespace Controls
             }
         }
 
-        private void ConverFile(SourceFile file)
+        private void ConvertFile(SourceFile file)
         {
             if (!this.officeCtrl.Check(file))
             {
@@ -125,7 +125,7 @@ namespace Controls
                 }
                 catch (Exception exception)
                 {
-                    this.errorLog.WriteLog("ConverFile==>>" + file.FullName + "==>>备份错误文件时出错==>>" + exception.Message.Replace("\r", "").Replace("\n", ""));
+                    this.errorLog.WriteLog("ConvertFile==>>" + file.FullName + "==>>备份错误文件时出错==>>" + exception.Message.Replace("\r", "").Replace("\n", ""));
                     this.DeleteFile(file, true);
                     return;
                 }
@@ -277,7 +277,7 @@ namespace Controls
             {
                 Directory.CreateDirectory(file.SavePath);
             }
-            if (Utils.Function.InString(file.Extension, Config.VideoNotCovert))
+            if (Utils.Function.InString(file.Extension, Config.VideoNotConvert))
             {
                 File.Copy(file.FullName, file.OutPut, true);
                 return true;

@@ -18,7 +18,7 @@ namespace ValueObject
 
         public String Token { get; set; }
 
-        public bool RemrmberPwd { get; set; }
+        public bool RememberPwd { get; set; }
 
         public bool LoginStatus { get; set; }
 
@@ -78,12 +78,12 @@ namespace ValueObject
 
                 }
 
-                System.Xml.XmlNode remrmberPwdNode = document.SelectSingleNode("//RemrmberPwd");
-                if (remrmberPwdNode != null)
+                System.Xml.XmlNode rememberPwdNode = document.SelectSingleNode("//RemrmberPwd");
+                if (rememberPwdNode != null)
                 {
                     // Convert.ToBoolean throws on text other than true/false; the catch then
                     // leaves any later fields unread.
-                    RemrmberPwd = Convert.ToBoolean(remrmberPwdNode.InnerText);
+                    RememberPwd = Convert.ToBoolean(rememberPwdNode.InnerText);
 
                 }
 
@@ -114,17 +114,17 @@ namespace ValueObject
                 System.Xml.XmlNode xElem1 = xDoc.SelectSingleNode("/User");
 
 
-                System.Xml.XmlElement xElemRemrmberPw = xDoc.CreateElement("RemrmberPwd");
-                xElemRemrmberPw.InnerText = this.RemrmberPwd.ToString();
-                xElem1.AppendChild(xElemRemrmberPw);
+                System.Xml.XmlElement xElemRememberPwd = xDoc.CreateElement("RemrmberPwd");
+                xElemRememberPwd.InnerText = this.RememberPwd.ToString();
+                xElem1.AppendChild(xElemRememberPwd);
 
                 System.Xml.XmlElement xElemName = xDoc.CreateElement("Name");
 
                 System.Xml.XmlElement xElemPassword = xDoc.CreateElement("Password");
-                // Name and password are stored only when RemrmberPwd is set, the password encrypted
+                // Name and password are stored only when RememberPwd is set, the password encrypted
                 // for this user of this machine; otherwise empty elements are written so the next
                 // load clears them.
-                if (this.RemrmberPwd)
+                if (this.RememberPwd)
                 {
                     xElemName.InnerText = this.Name;
                     xElemPassword.InnerText = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(this.Password), null, DataProtectionScope.CurrentUser));
@@ -140,7 +140,7 @@ namespace ValueObject
 
 
                 System.Xml.XmlElement xElemToken = xDoc.CreateElement("Token");
-                // The token is saved whatever RemrmberPwd says.
+                // The token is saved whatever RememberPwd says.
                 xElemToken.InnerText = Token;
 
                 xElem1.AppendChild(xElemToken);

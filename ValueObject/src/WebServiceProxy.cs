@@ -15,8 +15,8 @@ namespace ValueObject
         /// </summary>
         public static string LoginUrl = Host+"proact/Login";
         public static string LogoutUrl = Host + "proact/LogOut";
-        public static string ForgetPassworURL = Host + "user/forgot_password";
-        public static string SingUpURL = Host;
+        public static string ForgetPasswordURL = Host + "user/forgot_password";
+        public static string SignUpURL = Host;
         public static string MyHomePageURL = Host + "proact/myHomePage";
         public static string TokenCheck = Host + "proact/TokenCheck";
         public static string ucenter = Host + "proact/ucenter";

@@ -107,7 +107,7 @@ namespace AlnoMex.Tests
             mark = app.Mark();
             app.Ui(() => AppFixture.Field<ListBox>(manager, "lstCourses").SelectedIndex = 0);
             app.Click(manager, "btnOpen");
-            app.WaitFor(mark, "LoadMovie " + Config.mPalySwf);
+            app.WaitFor(mark, "LoadMovie " + Config.mPlaySwf);
             Assert.EndsWith("Lesson1.imk", main.playname);
         }
 
@@ -122,7 +122,7 @@ namespace AlnoMex.Tests
             try
             {
                 int mark = app.Mark();
-                app.Ui(() => main.OpenDosc());
+                app.Ui(() => main.OpenDocs());
                 app.Flash(main, "flashMain", "swfLoadComplete");
                 string clip = Path.Combine(dir, "clip.flv");
                 File.WriteAllText(clip, "flv");
@@ -152,7 +152,7 @@ namespace AlnoMex.Tests
             ZipClass.Zip(Path.Combine(dir, "Lesson2"), Path.Combine(dir, "Lesson2.imk"), "");
             int mark = app.Mark();
             Main main = app.NewMain(Path.Combine(dir, "Lesson2.imk"), "open");
-            app.WaitFor(mark, "LoadMovie " + Config.mPalySwf);
+            app.WaitFor(mark, "LoadMovie " + Config.mPlaySwf);
             app.Flash(main, "flashMain", "swfLoadComplete");
             string sent = app.WaitFor(mark, "<invoke name=\"LoadCourse\"");
             string folder = sent.Substring(sent.IndexOf("<invoke name=\"LoadCourse\"")).Split(new[] { "<string>", "</string>" }, StringSplitOptions.None)[1];

@@ -25,7 +25,7 @@ namespace AlnoMex.UI
             Main.configvo.cwRecordMode = rdoNoDocs.Checked ? "2" : "0";
             Main.configvo.save();
             Close();
-            ((Main)Owner).OpenDosc();
+            ((Main)Owner).OpenDocs();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

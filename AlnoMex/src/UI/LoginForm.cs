@@ -15,8 +15,8 @@ namespace AlnoMex.UI
         private void LoginForm_Load(object sender, EventArgs e)
         {
             // A remembered name and password are filled in.
-            chkRemember.Checked = Main.user.RemrmberPwd;
-            if (Main.user.RemrmberPwd)
+            chkRemember.Checked = Main.user.RememberPwd;
+            if (Main.user.RememberPwd)
             {
                 txtName.Text = Main.user.Name;
                 txtPwd.Text = Main.user.Password;
@@ -47,7 +47,7 @@ namespace AlnoMex.UI
                 MessageBox.Show(Main.user.message);
                 return;
             }
-            Main.user.RemrmberPwd = chkRemember.Checked;
+            Main.user.RememberPwd = chkRemember.Checked;
             Main.user.save();
             ((Main)Owner).LoginSuccess();
             Close();
@@ -55,7 +55,7 @@ namespace AlnoMex.UI
 
         private void lnkSignUp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            new LoginControl().LinkToSingUp();
+            new LoginControl().LinkToSignUp();
         }
 
         private void lnkForget_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -21,7 +21,7 @@ namespace AlnoMex.UI
             cboSize.SelectedIndex = Math.Max(0, Array.IndexOf(sizeValues, vo.videoWH));
             cboQuality.Text = vo.videoQuality;
             cboFps.Text = vo.screenFps;
-            FillDevices(cboCamera, main.carmerNames, vo.VideoName);
+            FillDevices(cboCamera, main.cameraNames, vo.VideoName);
             FillDevices(cboMic, main.micNames, vo.MicName);
             txtSavePath.Text = vo.imkSavePath;
             txtImage.Text = vo.imageName;

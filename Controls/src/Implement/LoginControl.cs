@@ -75,14 +75,14 @@ namespace Controls.Implement
             return user;
         }
 
-        public void LinkToSingUp()
+        public void LinkToSignUp()
         {
-            Function.OpenBrowser(WebServiceProxy.SingUpURL);
+            Function.OpenBrowser(WebServiceProxy.SignUpURL);
         }
 
         public void LinkToForgetPwd()
         {
-            Function.OpenBrowser(WebServiceProxy.ForgetPassworURL);
+            Function.OpenBrowser(WebServiceProxy.ForgetPasswordURL);
         }
     }
 }

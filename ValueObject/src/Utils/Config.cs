@@ -22,14 +22,14 @@ namespace Utils
         public static string alnomexTopSwf;
         public static string mNullSwf;
         public static string mRecordingSwf;
-        public static string mPalySwf;
+        public static string mPlaySwf;
 
         public static string Images = ".jpg|.jpeg|.png|.gif";
         public static string Pdf = ".pdf";
-        public static string VideoNotCovert = ".flv";
+        public static string VideoNotConvert = ".flv";
         public static int TimeOutForSwf = 180;
 
-        public static string Video { get { return Settings.Default.Video + "|" + VideoNotCovert; } }
+        public static string Video { get { return Settings.Default.Video + "|" + VideoNotConvert; } }
         public static string Word { get { return Settings.Default.Word; } }
         public static string PowerPoint { get { return Settings.Default.PowerPoint; } }
         public static string Visio { get { return Settings.Default.Visio; } }
@@ -50,7 +50,7 @@ namespace Utils
             alnomexTopSwf = WorkRoot + "Tools\\AlnoMexTop.swf";
             mNullSwf = WorkRoot + "Tools\\Null.swf";
             mRecordingSwf = WorkRoot + "Tools\\Recording.swf";
-            mPalySwf = WorkRoot + "Tools\\Player.swf";
+            mPlaySwf = WorkRoot + "Tools\\Player.swf";
         }
 
         [DllImport("user32.dll")]
