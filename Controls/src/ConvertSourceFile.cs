@@ -170,7 +170,7 @@ namespace Controls
                 Thread thread = new Thread(new ParameterizedThreadStart(this.OfficeConvertThread));
                 thread.IsBackground = false;
                 thread.Start(file);
-                thread.Join(Config.TimeOutForOffice * 0x3e8);
+                thread.Join(Config.TimeOutForOffice * 1000);
                 if (thread.IsAlive)
                 {
                     thread.Abort();
@@ -193,7 +193,6 @@ namespace Controls
 
         private bool FileToSwf(SourceFile file)
         {
-            bool flag;
             try
             {
                 if (!Directory.Exists(file.SavePath))
@@ -240,7 +239,7 @@ namespace Controls
                 process.StartInfo.CreateNoWindow = true;
                 process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 process.Start();
-                process.WaitForExit(Config.TimeOutForSwf * 0x3e8);
+                process.WaitForExit(Config.TimeOutForSwf * 1000);
                 if (!process.HasExited)
                 {
                     process.Kill();
@@ -260,14 +259,13 @@ namespace Controls
                     return true;
                 }
                 this.errorLog.WriteLog("File2Swf==>>失败==>>未找到" + (file.AccordingToPage ? "文件夹" : "文件") + "[" + file.OutPut + "]");
-                flag = false;
+                return false;
             }
             catch (Exception exception)
             {
                 this.errorLog.WriteLog("File2Swf==>>失败 " + exception.Message);
-                flag = false;
+                return false;
             }
-            return flag;
         }
 
         private bool FileToFlv(SourceFile file)
@@ -290,7 +288,7 @@ namespace Controls
             process.StartInfo.CreateNoWindow = true;
             process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             process.Start();
-            process.WaitForExit(Config.TimeOutForVideo * 0x3e8);
+            process.WaitForExit(Config.TimeOutForVideo * 1000);
             if (!process.HasExited)
             {
                 process.Kill();
@@ -316,31 +314,30 @@ namespace Controls
 
                 if (Utils.Function.InString(extension, Config.PowerPoint))
                 {
-                    object MissingValue = Type.Missing;
-                    PpSaveAsFileType WPAttachment = PpSaveAsFileType.ppSaveAsPDF;
-                    Microsoft.Office.Interop.PowerPoint.ApplicationClass appp = null;
-                    Microsoft.Office.Interop.PowerPoint.Presentation pt = null;
+                    PpSaveAsFileType pdfFormat = PpSaveAsFileType.ppSaveAsPDF;
+                    Microsoft.Office.Interop.PowerPoint.ApplicationClass application = null;
+                    Microsoft.Office.Interop.PowerPoint.Presentation presentation = null;
                     try
                     {
-                        appp = new Microsoft.Office.Interop.PowerPoint.ApplicationClass();
-                        pt = appp.Presentations.Open(file.FullName, MsoTriState.msoTrue, MsoTriState.msoFalse, MsoTriState.msoFalse);
-                        string str = "<?xml version=\"1.0\" encoding=\"utf-8\"?><Root>";
-                        foreach (Slide slide in pt.Slides)
+                        application = new Microsoft.Office.Interop.PowerPoint.ApplicationClass();
+                        presentation = application.Presentations.Open(file.FullName, MsoTriState.msoTrue, MsoTriState.msoFalse, MsoTriState.msoFalse);
+                        string titles = "<?xml version=\"1.0\" encoding=\"utf-8\"?><Root>";
+                        foreach (Slide slide in presentation.Slides)
                         {
-                            str = str + "<Page Id=\"" + slide.SlideIndex + "\"><Title>";
+                            titles = titles + "<Page Id=\"" + slide.SlideIndex + "\"><Title>";
                             if (slide.Shapes.HasTitle == MsoTriState.msoTrue)
                             {
                                 if (slide.Shapes.Title.TextFrame.HasText == MsoTriState.msoTrue)
                                 {
-                                    str = str + Function.XmlEscape(slide.Shapes.Title.TextFrame.TextRange.Text);
+                                    titles = titles + Function.XmlEscape(slide.Shapes.Title.TextFrame.TextRange.Text);
                                 }
                             }
-                            str = str + "</Title><Content>";
-                            str = str + "</Content></Page>";
+                            titles = titles + "</Title><Content>";
+                            titles = titles + "</Content></Page>";
                         }
-                        str = str + "</Root>";
-                        file.Content = str;
-                        pt.SaveAs(file.TempOutPut, WPAttachment, MsoTriState.msoTrue);
+                        titles = titles + "</Root>";
+                        file.Content = titles;
+                        presentation.SaveAs(file.TempOutPut, pdfFormat, MsoTriState.msoTrue);
                         file.ReturnValue = 0;
                     }
                     catch (Exception)
@@ -350,15 +347,15 @@ namespace Controls
                     }
                     finally
                     {
-                        if (pt != null)
+                        if (presentation != null)
                         {
-                            pt.Close();
-                            pt = null;
+                            presentation.Close();
+                            presentation = null;
                         }
-                        if (appp != null)
+                        if (application != null)
                         {
-                            appp.Quit();
-                            appp = null;
+                            application.Quit();
+                            application = null;
                         }
                         GC.Collect();
                         GC.WaitForPendingFinalizers();
@@ -370,16 +367,16 @@ namespace Controls
                 {
                     Microsoft.Office.Interop.Word.Application application = new Microsoft.Office.Interop.Word.ApplicationClass();
                     application.Visible = false;
-                    object a = file.FullName;
+                    object fileName = file.FullName;
                     object ConfirmConversions = true;
                     object ReadOnly = true;
-                    object MyMissingMeans = System.Reflection.Missing.Value;
-                    application.Documents.Open(ref a, ref MyMissingMeans, ref ConfirmConversions, 
-                    ref MyMissingMeans, ref MyMissingMeans,ref MyMissingMeans, 
-                    ref MyMissingMeans,ref MyMissingMeans,ref MyMissingMeans, 
-                    ref MyMissingMeans, ref MyMissingMeans, 
-                    ref ReadOnly,ref MyMissingMeans,ref MyMissingMeans, 
-                    ref MyMissingMeans, ref MyMissingMeans);
+                    object missing = System.Reflection.Missing.Value;
+                    application.Documents.Open(ref fileName, ref missing, ref ConfirmConversions, 
+                    ref missing, ref missing,ref missing, 
+                    ref missing,ref missing,ref missing, 
+                    ref missing, ref missing, 
+                    ref ReadOnly,ref missing,ref missing, 
+                    ref missing, ref missing);
 
                     object FileFormatPdf;
                     object Outpath = file.TempOutPut;
@@ -394,13 +391,13 @@ namespace Controls
                         return;
                     }
                     application.ActiveDocument.SaveAs(ref Outpath, ref FileFormatPdf,
-                            ref MyMissingMeans, ref MyMissingMeans, ref MyMissingMeans,
-                            ref MyMissingMeans, ref MyMissingMeans, ref MyMissingMeans,
-                            ref MyMissingMeans, ref MyMissingMeans, ref MyMissingMeans,
-                            ref MyMissingMeans, ref MyMissingMeans, ref MyMissingMeans,
-                            ref MyMissingMeans, ref MyMissingMeans);
+                            ref missing, ref missing, ref missing,
+                            ref missing, ref missing, ref missing,
+                            ref missing, ref missing, ref missing,
+                            ref missing, ref missing, ref missing,
+                            ref missing, ref missing);
 
-                    application.Quit(ref MyMissingMeans, ref MyMissingMeans, ref MyMissingMeans);
+                    application.Quit(ref missing, ref missing, ref missing);
                     application = null;
                     file.ReturnValue = 0;
                 }

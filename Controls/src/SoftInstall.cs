@@ -17,8 +17,8 @@ namespace Controls
                 if (File.Exists(Config.configdll))
                 {
                     doc.Load(Config.configdll);
-                    XmlNode node1 = doc.SelectSingleNode("/config/Version");
-                    if (node1 == null)
+                    XmlNode savedVersion = doc.SelectSingleNode("/config/Version");
+                    if (savedVersion == null)
                     {
                         doc.LoadXml("<?xml version=\"1.0\" encoding=\"UTF-8\"?><config><MachineCode></MachineCode>" +
                             "<Data>"+DateTime.Now.Ticks+"</Data><Version>"+version+"</Version></config>");
@@ -29,14 +29,14 @@ namespace Controls
                     doc.LoadXml("<?xml version=\"1.0\" encoding=\"UTF-8\"?><config><MachineCode></MachineCode>" +
                         "<Data>"+DateTime.Now.Ticks+"</Data><Version>"+version+"</Version></config>");
                 }
-                XmlNode node = doc.SelectSingleNode("/config/MachineCode");
-                XmlNode node2 = doc.SelectSingleNode("/config/Data");
+                XmlNode nodeMachineCode = doc.SelectSingleNode("/config/MachineCode");
+                XmlNode nodeData = doc.SelectSingleNode("/config/Data");
                 XmlNode nodeVersion = doc.SelectSingleNode("/config/Version");
-                if (node.InnerText.Length == 0)
+                if (nodeMachineCode.InnerText.Length == 0)
                 {
-                    node.InnerText = MCodeManager.GetCode();
+                    nodeMachineCode.InnerText = MCodeManager.GetCode();
                     action = "alnomex client install " + version;
-                    if (postInstall(node.InnerText, action))
+                    if (postInstall(nodeMachineCode.InnerText, action))
                     {
                         doc.Save(Config.configdll);
                     }
@@ -47,25 +47,22 @@ namespace Controls
                     {
                         action = "alnomex client update from " + nodeVersion.InnerText + " to " + version;
                         nodeVersion.InnerText = version;
-                        if (postInstall(node.InnerText, action))
+                        if (postInstall(nodeMachineCode.InnerText, action))
                         {
                             doc.Save(Config.configdll);
                         }
 
                     }
-                    DateTime d = new DateTime(Convert.ToInt64(node2.InnerText));
-                    DateTime d2 = new DateTime(DateTime.Now.Ticks);
-                    TimeSpan value = new TimeSpan(d.Ticks);
-                    TimeSpan span2 = new TimeSpan(d2.Ticks);
-                    TimeSpan span3 = value.Subtract(span2).Duration();
-                    if (span3.Days > 7)
+                    DateTime date = new DateTime(Convert.ToInt64(nodeData.InnerText));
+                    TimeSpan span = date.Subtract(DateTime.Now).Duration();
+                    if (span.Days > 7)
                     {
                         string machineCode = MCodeManager.GetCode();
-                        if (node.InnerText != machineCode)
+                        if (nodeMachineCode.InnerText != machineCode)
                         {
-                            node.InnerText = machineCode;
+                            nodeMachineCode.InnerText = machineCode;
                             action = "alnomex client install " + version;
-                            if (postInstall(node.InnerText, action))
+                            if (postInstall(nodeMachineCode.InnerText, action))
                             {
                                 doc.Save(Config.configdll);
                             }
@@ -80,12 +77,12 @@ namespace Controls
             }
         }
 
-        private Boolean postInstall(String mcode, String version)
+        private Boolean postInstall(String mcode, String action)
         {
             try
             {
                 HttpService http = new HttpService();
-                string txtResponse = http.PostData("pc=" + mcode + "&os=" + Environment.OSVersion.VersionString + "&sv=" + version, WebServiceProxy.installUrl, "", "");
+                string txtResponse = http.PostData("pc=" + mcode + "&os=" + Environment.OSVersion.VersionString + "&sv=" + action, WebServiceProxy.installUrl, "", "");
                 XmlDocument xml = new XmlDocument();
                 xml.LoadXml(txtResponse);
 
@@ -110,15 +107,15 @@ namespace Controls
         {
             try
             {
-                String[] bVersion = version.Split(new String[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                int p1 = Convert.ToInt32(bVersion[0].Split(new String[] { " " }, StringSplitOptions.RemoveEmptyEntries)[1]);
-                int p2 = Convert.ToInt32(bVersion[1]);
+                String[] parts = version.Split(new String[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                int major = Convert.ToInt32(parts[0].Split(new String[] { " " }, StringSplitOptions.RemoveEmptyEntries)[1]);
+                int minor = Convert.ToInt32(parts[1]);
 
-                if (p1 == 10 && p2 >= 2)
+                if (major == 10 && minor >= 2)
                 {
                     return true;
                 }
-                else if (p1 > 10)
+                else if (major > 10)
                 {
                     return true;
                 }
