@@ -145,10 +145,10 @@ namespace ValueObject
                 {
                     serv_name = "checkapp";
                 }
-                System.Xml.XmlNode nodeAppName = document.SelectSingleNode("//app_name");
-                if (nodeAppName != null)
+                System.Xml.XmlNode nodeApp_name = document.SelectSingleNode("//app_name");
+                if (nodeApp_name != null)
                 {
-                    app_name = nodeAppName.InnerText;
+                    app_name = nodeApp_name.InnerText;
 
                 }
                 else
@@ -157,10 +157,10 @@ namespace ValueObject
                 }
                 //appName
                   
-                System.Xml.XmlNode nodeAppName1 = document.SelectSingleNode("//appName");
-                if (nodeAppName1 != null)
+                System.Xml.XmlNode nodeAppName = document.SelectSingleNode("//appName");
+                if (nodeAppName != null)
                 {
-                    appName = nodeAppName1.InnerText;
+                    appName = nodeAppName.InnerText;
 
                 }
                 else
@@ -180,15 +180,15 @@ namespace ValueObject
                             imkSavePath = nodeSavePath.InnerText;
                         }
                         else {
-                            imkSavePath = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\AlnoMex"; ;
+                            imkSavePath = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\AlnoMex";
                         }
                     }
                     else {
-                        imkSavePath = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\AlnoMex"; ;
+                        imkSavePath = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\AlnoMex";
                     }
                 }
                 else {
-                    imkSavePath = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\AlnoMex"; ;
+                    imkSavePath = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\AlnoMex";
                 }
                 // Loading also publishes the path to the global Config.castSavePath, so other code
                 // depends on load having run first.
@@ -233,27 +233,27 @@ namespace ValueObject
                 xDoc.LoadXml("<?xml version=\"1.0\" encoding=\"UTF-8\"?><config/>");
 
                 //查找需要追加子节点的父节点
-                System.Xml.XmlNode xElem1 = xDoc.SelectSingleNode("/config");
+                System.Xml.XmlNode xElemConfig = xDoc.SelectSingleNode("/config");
 
 
                 System.Xml.XmlElement xElemWidth = xDoc.CreateElement("videoWH");
                 // ToString on these fields throws if one has been set to null, and the catch then
                 // skips writing the file.
                 xElemWidth.InnerText = videoWH.ToString();
-                xElem1.AppendChild(xElemWidth);
+                xElemConfig.AppendChild(xElemWidth);
 
                 System.Xml.XmlElement xElemVideoQuality = xDoc.CreateElement("videoQuality");
 
                 xElemVideoQuality.InnerText = videoQuality.ToString();
 
-                xElem1.AppendChild(xElemVideoQuality);
+                xElemConfig.AppendChild(xElemVideoQuality);
 
 
                 System.Xml.XmlElement xElemScreenFps = xDoc.CreateElement("screenFps");
 
                 xElemScreenFps.InnerText = screenFps.ToString();
 
-                xElem1.AppendChild(xElemScreenFps);
+                xElemConfig.AppendChild(xElemScreenFps);
 
                 //VideoName
 
@@ -261,53 +261,53 @@ namespace ValueObject
 
                 xElemVideoName.InnerText = VideoName.ToString();
 
-                xElem1.AppendChild(xElemVideoName);
+                xElemConfig.AppendChild(xElemVideoName);
 
                 System.Xml.XmlElement xElemMicName = xDoc.CreateElement("MicName");
 
                 xElemMicName.InnerText = MicName.ToString();
 
-                xElem1.AppendChild(xElemMicName);
+                xElemConfig.AppendChild(xElemMicName);
 
                 System.Xml.XmlElement xElemservip = xDoc.CreateElement("serv_ip");
 
                 xElemservip.InnerText = serv_ip.ToString();
 
-                xElem1.AppendChild(xElemservip);
+                xElemConfig.AppendChild(xElemservip);
                 //serv_name
                 System.Xml.XmlElement servName = xDoc.CreateElement("serv_name");
 
                 servName.InnerText = serv_name.ToString();
 
-                xElem1.AppendChild(servName);
+                xElemConfig.AppendChild(servName);
 
 
-                System.Xml.XmlElement appName = xDoc.CreateElement("app_name");
+                System.Xml.XmlElement app_nameEl = xDoc.CreateElement("app_name");
 
-                appName.InnerText = app_name.ToString();
+                app_nameEl.InnerText = app_name.ToString();
 
-                xElem1.AppendChild(appName);
+                xElemConfig.AppendChild(app_nameEl);
 
 
                 //appName
-                System.Xml.XmlElement appName1 = xDoc.CreateElement("appName");
+                System.Xml.XmlElement appNameEl = xDoc.CreateElement("appName");
 
-                appName1.InnerText = this.appName.ToString();
+                appNameEl.InnerText = this.appName.ToString();
 
-                xElem1.AppendChild(appName1);
+                xElemConfig.AppendChild(appNameEl);
 
                 //appUrl
                 System.Xml.XmlElement xElemappUrl = xDoc.CreateElement("appUrl");
 
                 xElemappUrl.InnerText = this.appUrl.ToString();
 
-                xElem1.AppendChild(xElemappUrl);
+                xElemConfig.AppendChild(xElemappUrl);
 
                 System.Xml.XmlElement xElemimkSavePath = xDoc.CreateElement("imkSavePath");
 
                 xElemimkSavePath.InnerText = this.imkSavePath.ToString();
 
-                xElem1.AppendChild(xElemimkSavePath);
+                xElemConfig.AppendChild(xElemimkSavePath);
                 // This updates the global save path before the file is written, so the in-memory
                 // value changes even when Save fails.
                 Utils.Config.castSavePath = imkSavePath;
@@ -315,19 +315,19 @@ namespace ValueObject
 
                 cwNameEl.InnerText = this.cwName.ToString();
 
-                xElem1.AppendChild(cwNameEl);
+                xElemConfig.AppendChild(cwNameEl);
 
                 System.Xml.XmlElement cwDesEl = xDoc.CreateElement("cwDes");
 
                 cwDesEl.InnerText = this.cwDes.ToString();
 
-                xElem1.AppendChild(cwDesEl);
+                xElemConfig.AppendChild(cwDesEl);
 
                 System.Xml.XmlElement cwRecordModeEl = xDoc.CreateElement("cwRecordMode");
 
                 cwRecordModeEl.InnerText = this.cwRecordMode.ToString();
 
-                xElem1.AppendChild(cwRecordModeEl);
+                xElemConfig.AppendChild(cwRecordModeEl);
 
                 xDoc.Save(Utils.Config.configXml);
             }

@@ -52,10 +52,6 @@ namespace ValueObject
                 }
 
                 //表示选择一个节点第一之和节点表达式相同的节点
-                System.Xml.XmlNode node = document.SelectSingleNode("/User");
-
-
-
                 System.Xml.XmlNode nameNode = document.SelectSingleNode("//Name");
                 if (nameNode != null)
                 {
@@ -111,12 +107,12 @@ namespace ValueObject
                 xDoc.LoadXml("<?xml version=\"1.0\" encoding=\"UTF-8\"?><User/>");
 
                 //查找需要追加子节点的父节点
-                System.Xml.XmlNode xElem1 = xDoc.SelectSingleNode("/User");
+                System.Xml.XmlNode xElemUser = xDoc.SelectSingleNode("/User");
 
 
                 System.Xml.XmlElement xElemRememberPwd = xDoc.CreateElement("RemrmberPwd");
                 xElemRememberPwd.InnerText = this.RememberPwd.ToString();
-                xElem1.AppendChild(xElemRememberPwd);
+                xElemUser.AppendChild(xElemRememberPwd);
 
                 System.Xml.XmlElement xElemName = xDoc.CreateElement("Name");
 
@@ -135,15 +131,15 @@ namespace ValueObject
                     xElemPassword.InnerText = "";
                 }
 
-                xElem1.AppendChild(xElemPassword);
-                xElem1.AppendChild(xElemName);
+                xElemUser.AppendChild(xElemPassword);
+                xElemUser.AppendChild(xElemName);
 
 
                 System.Xml.XmlElement xElemToken = xDoc.CreateElement("Token");
                 // The token is saved whatever RememberPwd says.
                 xElemToken.InnerText = Token;
 
-                xElem1.AppendChild(xElemToken);
+                xElemUser.AppendChild(xElemToken);
 
                 xDoc.Save(Config.user);
             }

@@ -26,7 +26,7 @@ namespace Controls.Implement
                 }
                 else
                 {
-                    user.message = xml.SelectSingleNode("/root/explain").InnerText;;
+                    user.message = xml.SelectSingleNode("/root/explain").InnerText;
                     user.LoginStatus = false;
                     user.Token = "";
                 }
@@ -58,7 +58,7 @@ namespace Controls.Implement
             }
             else
             {
-                user.message = xml.SelectSingleNode("/root/explain").InnerText;;
+                user.message = xml.SelectSingleNode("/root/explain").InnerText;
                 user.Name = "";
                 user.Token = "";
                 user.LoginStatus = false;
