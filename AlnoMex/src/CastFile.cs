@@ -20,7 +20,6 @@ namespace AlnoMex
                 {
                     Directory.CreateDirectory(pPath);
                 }
-                pPath.Substring(pPath.LastIndexOf("\\") + 1);
                 //创建目录
                 CreateDir(pPath);
                 //拷贝ppt与视频
@@ -53,8 +52,7 @@ namespace AlnoMex
             DirectoryInfo info = new DirectoryInfo(outFile);
             // This returns the first folder inside the unpacked archive and throws if the archive
             // held none.
-            string xml = info.GetDirectories()[0].FullName;
-            return xml;
+            return info.GetDirectories()[0].FullName;
 
         }
         public static void ZipCast(string pPath)
@@ -80,8 +78,7 @@ namespace AlnoMex
             XmlDocument Doc = new XmlDocument();
             Doc.LoadXml(pXml);
             // This throws if no Title element has id BP_T.
-            string title = Doc.SelectSingleNode("//Title[@id='BP_T']").InnerText;
-            return title;
+            return Doc.SelectSingleNode("//Title[@id='BP_T']").InnerText;
         }
 
         public static void SetCastTitle(string pTitle, string pPath)

@@ -204,7 +204,7 @@ namespace AlnoMex
                 case "create":
                     break;
                 case "edit":
-                    break; ;
+                    break;
                 case "upload":
                     break;
                 case "open":
@@ -302,7 +302,7 @@ namespace AlnoMex
             // Every argument arrives as its InnerText whatever its type tag, so callbacks parse
             // numbers and booleans themselves. The whole array is passed as the single string[]
             // parameter.
-            Object[] param = new String[argumentsList.Count];
+            string[] param = new string[argumentsList.Count];
             for (int i = 0; i < argumentsList.Count; i++) param[i] = argumentsList[i].InnerText;
             // On success no return value is set; only an unknown name gets a reply string.
             methodInfo.Invoke(this, new object[] { param });
@@ -578,14 +578,14 @@ namespace AlnoMex
         {
             XmlDocument xml = new XmlDocument();
             xml.XmlResolver = null;
-            string filename = pParam[0].ToString() + "/title.xml";
+            string filename = pParam[0] + "/title.xml";
             string xmlstr;
             try
             {
                 if (File.Exists(filename))
                 {
                     xml.Load(filename);
-                    xmlstr = xml.InnerXml.ToString();
+                    xmlstr = xml.InnerXml;
                 }
                 else
                 {
@@ -795,7 +795,7 @@ namespace AlnoMex
             switch (m.Msg)
             {
                 // WM_HOTKEY: wParam holds the id the hot key was registered with.
-                case (0x0312 ):
+                case 0x0312:
                     hotKeyHandler(m.WParam.ToInt32());
                     break;
                 // WM_NCHITTEST on a borderless form: a 10-pixel band at each edge reports the
