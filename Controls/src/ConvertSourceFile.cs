@@ -62,7 +62,6 @@ namespace Controls
         {
             try
             {
-                Process currentProcess = Process.GetCurrentProcess();
                 List<Process> allProc = new List<Process>();
                 allProc.AddRange(Process.GetProcessesByName("WINWORD"));
                 allProc.AddRange(Process.GetProcessesByName("POWERPNT"));
